@@ -41,7 +41,7 @@ namespace CpuCgServer
                     xItem.smpStart, xItem.smpCount, xItem.snrThreshold);
                 cafp.StartInfo.FileName = Path.Combine(cafp.StartInfo.WorkingDirectory, @"AddIns\检测Cpu参估\XcorrCpu.exe");
                 cafp.StartInfo.CreateNoWindow = true;
-                cafp.StartInfo.RedirectStandardError = true;
+                cafp.StartInfo.RedirectStandardError = false;
                 cafp.StartInfo.RedirectStandardOutput = true;
                 cafp.StartInfo.UseShellExecute = false;
                 Stopwatch watch = Stopwatch.StartNew();
@@ -49,6 +49,7 @@ namespace CpuCgServer
                 string outMsg = cafp.StandardOutput.ReadToEnd();
                 cafp.WaitForExit();
                 watch.Stop();
+                cafp.Dispose();
                 CafResultDto res = new CafResultDto { tm = watch.ElapsedMilliseconds, smpstart = xItem.smpStart, smplen = (long)xItem.smpCount };
                 string[] parts = outMsg.Trim().Split(':'); //格式 flag:dt,df,snr
                 res.flag = Convert.ToInt32(parts[0]);

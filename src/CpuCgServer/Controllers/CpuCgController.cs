@@ -33,11 +33,11 @@ namespace CpuCgServer.Controllers
             long totalsamp = fi1.Length < fi2.Length ? fi1.Length / 4 : fi2.Length / 4;
             if (dto.smpCount == 0)
             {
-                xItem.smpCount = (int)totalsamp - dto.smpStart; //预估值
+                xItem.smpCount = totalsamp - dto.smpStart; //预估值
             }
             else if (dto.smpCount > 0 && dto.smpCount < 1)
             {
-                xItem.smpCount = (int)(totalsamp * dto.smpCount);
+                xItem.smpCount = (long)(totalsamp * dto.smpCount);
             }
             else
             {
@@ -166,18 +166,18 @@ namespace CpuCgServer.Controllers
             List<ImageResultDto> list = new List<ImageResultDto>();
             dto.file1 = GetLocalFile(dto.file1);
             dto.file2 = GetLocalFile(dto.file2);
-            await Task.Run(() =>
+            using (cafp) await Task.Run(() =>
             {
                 FileInfo fi1 = new FileInfo(dto.file1);
                 FileInfo fi2 = new FileInfo(dto.file2);
                 long totalsamp = fi1.Length < fi2.Length ? fi1.Length / 4 : fi2.Length / 4;
                 if (dto.smpCount == 0)
                 {
-                    dto.smpCount = (int)totalsamp - dto.smpStart; //预估值
+                    dto.smpCount = totalsamp - dto.smpStart; //预估值
                 }
                 else if (dto.smpCount > 0 && dto.smpCount < 1)
                 {
-                    dto.smpCount = (int)(totalsamp * dto.smpCount);
+                    dto.smpCount = (long)(totalsamp * dto.smpCount);
                 }
 
                 string OutFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CgImag.txt");
@@ -203,16 +203,16 @@ namespace CpuCgServer.Controllers
                 }                
                 cafp.StartInfo.FileName = Path.Combine(cafp.StartInfo.WorkingDirectory, @"AddIns\检测Cpu参估\XcorrCpu.exe");
                 cafp.StartInfo.CreateNoWindow = true;
-                cafp.StartInfo.RedirectStandardError = true;
+                cafp.StartInfo.RedirectStandardError = false;
                 cafp.StartInfo.RedirectStandardOutput = true;
                 cafp.StartInfo.UseShellExecute = false;
                 cafp.Start();
                 Stopwatch watch = new Stopwatch();
                 watch.Start();
+                string outMsg = cafp.StandardOutput.ReadToEnd();
                 cafp.WaitForExit();
                 watch.Stop();
                 TimeSpan ts = watch.Elapsed;
-                string outMsg = cafp.StandardOutput.ReadToEnd();
                 if (outMsg.StartsWith("1:") && System.IO.File.Exists(OutFileName))
                 {
                     string[] datas = System.IO.File.ReadAllLines(OutFileName);
