@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Numerics;
+using System.Threading.Tasks;
 using System.Web.Http;
 using XdCxRhDW.Dto;
 using XdCxRhDW.WebApi;
@@ -105,6 +106,16 @@ namespace XdCxRhDW.Tests
             Assert.Equal(21, r.Count);
             Assert.All(r, p => Assert.Equal(Delay, p.XMax));
             Assert.Equal(Delay, r.Find(p => p.YValue == p.YMax).XValue);
+        }
+
+        [Fact]
+        public async Task DrawImage_ConcurrentRequestsKeepOwnResults()
+        {
+            int[] centers = { 0, 30, 60, 90, 120, 150, 180, 210 };
+            List<ImageResultDto>[] results = await Task.WhenAll(Array.ConvertAll(centers, dtCenter =>
+                Task.Run(() => Post<AjaxResult<List<ImageResultDto>>>("DrawImage", new CpuCgDto { file1 = "a.dat", file2 = "b.dat", samplingRate = Fs, dtCenter = dtCenter, dtRange = 20, dfRange = 4000 }).data)));
+            for (int i = 0; i < centers.Length; i++)
+                Assert.Equal(centers[i] - 10, results[i][0].XValue);
         }
     }
 }

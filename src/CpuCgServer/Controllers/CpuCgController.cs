@@ -180,7 +180,7 @@ namespace CpuCgServer.Controllers
                     dto.smpCount = (long)(totalsamp * dto.smpCount);
                 }
 
-                string OutFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CgImag.txt");
+                string OutFileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CgImag" + Guid.NewGuid().ToString("N") + ".txt");
 
                 int type = 1;
                 if (dto.smpStart == 0)
@@ -233,8 +233,8 @@ namespace CpuCgServer.Controllers
                             list.Add(resDto);
                         }
                     }
-                    File.Delete(OutFileName);
                 }
+                File.Delete(OutFileName);
             });
             return Success(list, "请求成功！");
         }
