@@ -113,7 +113,11 @@ namespace XdCxRhDW.Tests
         {
             int[] centers = { 0, 30, 60, 90, 120, 150, 180, 210 };
             List<ImageResultDto>[] results = await Task.WhenAll(Array.ConvertAll(centers, dtCenter =>
-                Task.Run(() => Post<AjaxResult<List<ImageResultDto>>>("DrawImage", new CpuCgDto { file1 = "a.dat", file2 = "b.dat", samplingRate = Fs, dtCenter = dtCenter, dtRange = 20, dfRange = 4000 }).data)));
+            {
+                CpuCgDto dto = Dto(0, 0, 0);
+                dto.dtCenter = dtCenter;
+                return Task.Run(() => Post<AjaxResult<List<ImageResultDto>>>("DrawImage", dto).data);
+            }));
             for (int i = 0; i < centers.Length; i++)
                 Assert.Equal(centers[i] - 10, results[i][0].XValue);
         }
