@@ -207,15 +207,11 @@ namespace CpuCgServer.Controllers
                 cafp.StartInfo.RedirectStandardOutput = true;
                 cafp.StartInfo.UseShellExecute = false;
                 cafp.Start();
-                Stopwatch watch = new Stopwatch();
-                watch.Start();
                 string outMsg = cafp.StandardOutput.ReadToEnd();
                 cafp.WaitForExit();
-                watch.Stop();
-                TimeSpan ts = watch.Elapsed;
-                if (outMsg.StartsWith("1:") && System.IO.File.Exists(OutFileName))
+                if (outMsg.StartsWith("1:") && File.Exists(OutFileName))
                 {
-                    string[] datas = System.IO.File.ReadAllLines(OutFileName);
+                    string[] datas = File.ReadAllLines(OutFileName);
                     if (datas.Length > 1)
                     {
                         string[] message = datas[0].Split(",".ToCharArray(), StringSplitOptions.RemoveEmptyEntries); //第一行包含：Fs;Flag;Xmax;Ymax
